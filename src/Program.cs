@@ -23,7 +23,7 @@ namespace vellanix
             // De toegevoegde jaren tot de volledige 18 jaar:
             verschillendeJaren = 18 - huidigeLeeftijd;
             // Als de leeftijd onder 18 jaar is dan krijgen ze deze tekst te zien:
-            if ( huidigeLeeftijd < 18 )
+            if ( DateTime.Now < geboorteDatum.AddYears ( 18 ) )
             {
                 // Under 18 the adult message is overwritten with the age text, so the final
                 // WriteLine always prints a verdict. The age is an unrounded double, so it prints
@@ -38,11 +38,10 @@ namespace vellanix
                     Console.WriteLine ();
                     Console.WriteLine ( JeMagWaterDrinken );
                     { 
-                        // This repeats the outer check and is always true here.
+                        // Always true here: before the 18th birthday the age is below 18 too.
                         if (huidigeLeeftijd < 18) 
                         {
-                            // AddYears(18) gives the exact birthday date. It can fall a day away
-                            // from where the 365.25-day age crosses 18.
+                            // AddYears(18) gives the exact birthday date, the one the verdict uses.
                             Console.WriteLine("Je mag pas alcohol drinken op de datum: " + (geboorteDatum.AddYears(18)).ToShortDateString());
                         }
                     }
