@@ -17,7 +17,12 @@ namespace vellanix
             // Vraag aan de gebruiker om de datum in te voeren:
             Console.WriteLine ( "Voer je geboortedatum in(dd-mm-jjjj):" );
             // Hier wordt de datum van de gebruiker ingevuld:
-            geboorteDatum = DateTime.Parse ( Console.ReadLine () );
+            string invoer;
+            while ( !DateTime.TryParse ( invoer = Console.ReadLine (), out geboorteDatum ) )
+            {
+                if ( invoer == null ) return;
+                Console.WriteLine ( "Voer je geboortedatum in(dd-mm-jjjj):" );
+            }
             // De huidige leeftijd wordt berekend:
             huidigeLeeftijd = ( ( ( DateTime.Now - geboorteDatum ).Days ) / 365.25 );
             // De toegevoegde jaren tot de volledige 18 jaar:

@@ -12,14 +12,14 @@ namespace vellanix.Tests
         static readonly DateTime Minderjarig = DateTime.Today.AddYears ( -16 ).AddDays ( -40 );
 
         // Runs the built program with redirected input; its final ReadKey then throws after all the output.
-        // In a terminal (script gives it one) the key after the answers ends it.
-        static ( string Uit, int Code ) Run ( DateTime geboorte, string geslacht = "", bool terminal = false )
+        // In a terminal (script gives it one) the key after the answers ends it. Fout is typed before the date.
+        static ( string Uit, int Code ) Run ( DateTime geboorte, string geslacht = "", bool terminal = false, string fout = "" )
         {
             var start = new ProcessStartInfo ( terminal ? "script" : "dotnet", terminal ? "-qec \"dotnet vellanix.dll\" /dev/null" : "vellanix.dll" ) { WorkingDirectory = AppContext.BaseDirectory,
                 RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
             start.Environment["LC_ALL"] = "nl_NL.UTF-8";
             using var proces = Process.Start ( start );
-            proces.StandardInput.Write ( geboorte.ToString ( "dd-MM-yyyy" ) + "\n" + geslacht + "\nx" );
+            proces.StandardInput.Write ( fout + geboorte.ToString ( "dd-MM-yyyy" ) + "\n" + geslacht + "\nx" );
             proces.StandardInput.Close ();
             string uit = proces.StandardOutput.ReadToEnd ();
             proces.WaitForExit ();
@@ -30,8 +30,12 @@ namespace vellanix.Tests
             " jaren, Dit is jonger dan de 18 jaar, waarbij alcohol is toegestaan. \n";
 
         [Fact]
-        public void VolwasseneMagDrinken () =>
+        public void VolwasseneMagDrinken ()
+        {
             Assert.Equal ( Vraag + "Je mag alcohol drinken.\n", Run ( DateTime.Today.AddYears ( -30 ).AddDays ( -40 ) ).Uit );
+            // A mistyped date asks again.
+            Assert.Equal ( Vraag + Vraag + "Je mag alcohol drinken.\n", Run ( DateTime.Today.AddYears ( -30 ), fout: "31-31-2000\n" ).Uit );
+        }
 
         [Fact]
         public void JongenKrijgtWaterEnDatum () =>
